@@ -35,7 +35,7 @@ public class DataloggerTests : IDisposable
 
     T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
-    string Console => Find<TextBox>("cmd").Text;
+    string ConsoleText => Find<TextBox>("cmd").Text;
 
     void Click(string name) => Find<Button>(name).PerformClick();
 
@@ -67,8 +67,11 @@ public class DataloggerTests : IDisposable
     // The Arduino's serial line: a pseudo-terminal whose other end this test writes into.
     string OpenPort(string file, bool header = true)
     {
-        master = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
-        Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+        if (master < 0)
+        {
+            master = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
+            Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+        }
         string path = ChooseFile(file, "stará data\n");
         Find<CheckBox>("přepis").Checked = true;
         Find<CheckBox>("hlavička").Checked = header;
@@ -130,13 +133,13 @@ public class DataloggerTests : IDisposable
     public void OpenPortChecksThePortAndTheFile()
     {
         Click("Open_button");
-        Assert.Equal("Vyberete komunikační port !", Console);
+        Assert.Equal("Vyberete komunikační port !", ConsoleText);
         Find<ComboBox>("Seznam_portů").Text = Path.Combine(dir, "ttyNone");
         Click("Open_button");
-        Assert.Equal("Vyber cilovy soubor", Console);
+        Assert.Equal("Vyber cilovy soubor", ConsoleText);
         ChooseFile("data.txt");
         Click("Open_button");
-        Assert.Equal("Chyba v komunikaci !", Console);
+        Assert.Equal("Chyba v komunikaci !", ConsoleText);
         AssertPortControls(false);
     }
 
@@ -152,7 +155,7 @@ public class DataloggerTests : IDisposable
 
         ChooseFile("data.txt", "plain text");
         Click("otevřiSoubor");
-        Assert.Equal("Soubor nelze otevřít", Console);
+        Assert.Equal("Soubor nelze otevřít", ConsoleText);
     }
 
     [Fact]
@@ -175,7 +178,7 @@ public class DataloggerTests : IDisposable
         Send("TIME:12000", "VALU:45.5", "TEMP:44.25", "POWR:80", "TIME:14000", "VALU:46", "TEMP:45.5", "POWR:75");
         Assert.Equal(new[] { "Zkouška pece", Header, "12\t0\t45,5\t44,25\t80", "14\t2\t46\t45,5\t75" }, File.ReadAllLines(path));
         foreach (string line in new[] { "TIME:12000", "VALU:45.5", "TEMP:44.25", "POWR:80", "POWR:75" })
-            Assert.Contains(line, Console);
+            Assert.Contains(line, ConsoleText);
     }
 
     [Fact]
@@ -183,14 +186,14 @@ public class DataloggerTests : IDisposable
     {
         string path = OpenPort("data.txt", header: false);
         Send("VALU:1.5", "TIME:12000", "TEMP:9.5", "POWR:7");
-        Assert.Contains("TIME:12000", Console);
-        Assert.DoesNotContain("VALU:1.5", Console);
-        Assert.DoesNotContain("TEMP:9.5", Console);
-        Assert.DoesNotContain("POWR:7", Console);
+        Assert.Contains("TIME:12000", ConsoleText);
+        Assert.DoesNotContain("VALU:1.5", ConsoleText);
+        Assert.DoesNotContain("TEMP:9.5", ConsoleText);
+        Assert.DoesNotContain("POWR:7", ConsoleText);
         Assert.Equal("", File.ReadAllText(path));
 
         Send("TIME:abc");
-        Assert.Equal("Chyba v komunikaci !", Console);
+        Assert.Equal("Chyba v komunikaci !", ConsoleText);
         AssertPortControls(false);
     }
 
@@ -200,8 +203,8 @@ public class DataloggerTests : IDisposable
         OpenPort("data.txt");
         Send("TIME:12000");
         Click("Close_button");
-        Assert.StartsWith("TIME:12000", Console);
-        Assert.EndsWith("Komunikace ukončena", Console);
+        Assert.StartsWith("TIME:12000", ConsoleText);
+        Assert.EndsWith("Komunikace ukončena", ConsoleText);
         AssertPortControls(false);
     }
 }
