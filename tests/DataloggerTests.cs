@@ -179,6 +179,12 @@ public class DataloggerTests : IDisposable
         Assert.Equal(new[] { "Zkouška pece", Header, "12\t0\t45,5\t44,25\t80", "14\t2\t46\t45,5\t75" }, File.ReadAllLines(path));
         foreach (string line in new[] { "TIME:12000", "VALU:45.5", "TEMP:44.25", "POWR:80", "POWR:75" })
             Assert.Contains(line, ConsoleText);
+
+        // A new session counts its time from zero.
+        Click("Close_button");
+        string second = OpenPort("second.txt", header: false);
+        Send("TIME:30000", "VALU:46", "TEMP:45.5", "POWR:75");
+        Assert.Equal("30\t0\t46\t45,5\t75", File.ReadAllText(second).TrimEnd());
     }
 
     [Fact]
@@ -195,6 +201,11 @@ public class DataloggerTests : IDisposable
         Send("TIME:abc");
         Assert.Equal("Chyba v komunikaci !", ConsoleText);
         AssertPortControls(false);
+
+        // Opened again, the Arduino counts from its restart and the session from zero.
+        OpenPort("data.txt", header: false);
+        Send("TIME:5000", "VALU:1", "TEMP:2", "POWR:3");
+        Assert.Equal("5\t0\t1\t2\t3", File.ReadAllText(path).TrimEnd());
     }
 
     [Fact]

@@ -102,6 +102,7 @@ namespace Komunikace_s_arduinem
             progressBar1.Value = 0;
             pořadí = 0;
             first = 1;
+            časStart = 0.0;
             Open_button.Enabled = true;
             Close_button.Enabled = false;
             Seznam_portů.Enabled = true;
@@ -196,6 +197,8 @@ namespace Komunikace_s_arduinem
                 serialPort.Close();
                 cmd.Text = "Chyba v komunikaci !";
                 progressBar1.Value = 0;
+                first = 1;
+                časStart = 0.0;
                 Open_button.Enabled = true;
                 Close_button.Enabled = false;
                 Seznam_portů.Enabled = true;
