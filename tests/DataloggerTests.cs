@@ -81,8 +81,15 @@ public class DataloggerTests : IDisposable
         return path;
     }
 
-    // Mono's SerialPort raises no DataReceived: the handler is called as the framework does on Windows.
+    // Mono's SerialPort raises no DataReceived: the handler is called as the framework does on Windows,
+    // and the form's message loop then runs what it hands over.
     void Send(params string[] lines)
+    {
+        Receive(lines);
+        Application.DoEvents();
+    }
+
+    void Receive(params string[] lines)
     {
         var handler = typeof(Datalogger).GetMethod("serialPort_DataReceived", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (string line in lines)
@@ -213,7 +220,12 @@ public class DataloggerTests : IDisposable
     {
         OpenPort("data.txt");
         Send("TIME:12000");
+        // The framework raises DataReceived on its own thread, and closing the port waits for that thread.
+        var eventThread = new Thread(() => Receive("TIME:13000"));
+        eventThread.Start();
+        Assert.True(eventThread.Join(5000));
         Click("Close_button");
+        Application.DoEvents();
         Assert.StartsWith("TIME:12000", ConsoleText);
         Assert.EndsWith("Komunikace ukončena", ConsoleText);
         AssertPortControls(false);

@@ -115,7 +115,7 @@ namespace Komunikace_s_arduinem
 
         private void serialPort_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
-            this.Invoke(new MojDelegat(Ovladač), new object[] { e }); 
+            this.BeginInvoke(new MojDelegat(Ovladač), new object[] { e }); 
         }
         /////////////////////////////////////////////////////////////
         private void Ovladač(Object Objekt)
@@ -123,7 +123,7 @@ namespace Komunikace_s_arduinem
             try //transfer code do try catch
             { //begin zap. do souboru  
 
-                if (nazevSouboru != "")
+                if (nazevSouboru != "" && serialPort.IsOpen)
                 {
 
 
